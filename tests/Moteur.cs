@@ -1,12 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 //un seul moteur : les tests passent l'un apres l'autre
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-//chaque test part d'une scene vide, dans un dossier temporaire ou les scripts ecrivent leurs fichiers
+//chaque test part d'une scene vide, avec les scenes de l'exemple enregistrées,
+//dans un dossier temporaire ou les scripts ecrivent leurs fichiers
 public abstract class Moteur : IDisposable
 {
 	private readonly string dossier = Directory.CreateTempSubdirectory("3d-editor").FullName;
@@ -16,7 +18,7 @@ public abstract class Moteur : IDisposable
 	protected Moteur()
 	{
 		Directory.SetCurrentDirectory(dossier);
-		Host.SetScreen(1920, 1080);
+		Scenes.Register();
 		Host.Scene(-1, () => { });
 		Host.LoadLevel(-1);
 	}
@@ -42,5 +44,31 @@ public abstract class Moteur : IDisposable
 		Host.Key(touche, true);
 		Frames(nombre);
 		Host.Key(touche, false);
+	}
+
+	//la scene comme l'exemple la charge, et sa premiere frame
+	protected static void Scene(int index)
+	{
+		Host.LoadLevel(index);
+		Host.Frame();
+	}
+
+	//des commandes tapées dans l'exemple
+	protected static void Taper(params string[] commandes)
+	{
+		foreach (string commande in commandes)
+			Program.Run(commande);
+	}
+
+	protected static bool Affiche(string texte)
+	{
+		return Host.controls.Any(controle => controle.Text == texte);
+	}
+
+	//un clic au milieu du premier controle de ce texte dans la derniere frame
+	protected static void Clic(string texte)
+	{
+		Rect r = Host.controls.First(controle => controle.Text == texte).Rect;
+		Taper("click " + (r.x + r.width / 2) + " " + (r.y + r.height / 2));
 	}
 }

@@ -76,7 +76,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				double sinX = Math.Clamp(-2 * (y * z - w * x), -1, 1);
+				double sinX = Math.Clamp(2 * (w * x - y * z), -1, 1);
 				double angleX = Math.Asin(sinX);
 				double angleY, angleZ;
 				if (Math.Abs(sinX) < 0.99999)

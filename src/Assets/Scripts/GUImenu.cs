@@ -15,9 +15,9 @@ public class GUImenu : MonoBehaviour {
 	//mode gui menu perso
 	void OnGUI(){
 
-		GUI.Button(new Rect(700,400,300,100), "Enter New World");
-		GUI.Button(new Rect(800,500,300,100), "Load World");
-		GUI.Button(new Rect(900,600,300,100), "Exit 3D Editor");
+		if (GUI.Button(new Rect(700,400,300,100), "Enter New World")) GetComponent<ButtonOnClick>().CreateWorld();
+		if (GUI.Button(new Rect(800,500,300,100), "Load World")) GetComponent<ButtonOnClick>().LoadZone();
+		if (GUI.Button(new Rect(900,600,300,100), "Exit 3D Editor")) GetComponent<ButtonOnClick>().Exit();
 		
 	}
 }
