@@ -95,8 +95,7 @@ namespace UnityEngine
 
 		private static float Degres(double radians)
 		{
-			double degres = radians * 180 / Math.PI % 360;
-			return (float)(degres < 0 ? degres + 360 : degres);
+			return (float)((radians * 180 / Math.PI % 360 + 360) % 360);
 		}
 
 		internal static Quaternion AngleAxis(float angle, Vector3 axis)

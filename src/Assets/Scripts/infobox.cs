@@ -602,6 +602,7 @@ public class infobox : MonoBehaviour {
 	{
 		GameObject aDetruire = GameObject.Find(name);
 		Destroy(aDetruire);
+		objectsList.RemoveAll(ob => ob.getName() == name);
 		selected.Clear();
 		foreach(KeyValuePair<string, List<string>> obLists in groupsList)
 		{

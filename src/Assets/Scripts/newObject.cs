@@ -21,6 +21,7 @@ public class unObjet : MonoBehaviour
 			
 		    GameObject objectCreated = Resources.Load("Pyramide") as GameObject;
 		    GameObject myPyramide = Instantiate(objectCreated, posObject, rot) as GameObject;
+		    myPyramide.transform.localScale = objectScale;
 		
 		    myPyramide.AddComponent(typeof(click));
 		    myPyramide.AddComponent<BoxCollider>();
