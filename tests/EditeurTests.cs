@@ -55,12 +55,27 @@ public class EditeurTests : Moteur
 		Assert.Equal(new Vector3(4, 5, 0.001f), Objet("Trapeze 1").transform.localScale);
 		Assert.Null(Objet("Cube"));
 
-		//tout part, et les compteurs repartent de 1
+		//tout part, groupes compris, et les compteurs repartent de 1
+		Host.Key(KeyCode.LeftControl, true);
+		Taper("pick Line 1");
+		Host.Key(KeyCode.LeftControl, false);
+		Clic("↓ Groups ↓");
+		Clic("Add/Replace a group");
+		Clic("Save group");
+		Clic("↓ CREATE AN OBJECT ↓");
 		Clic("destroy all");
-		foreach (string nom in new[] { "Cube 1", "Cube 2", "Sphere 1", "Cylindre 1", "Pyramide 1", "Rectangle 1", "Circle 1", "Line 1", "Trapeze 1" })
+		foreach (string nom in new[] { "Cube 1", "Cube 2", "Sphere 1", "Cylindre 1", "Pyramide 1", "Rectangle 1", "Circle 1", "Line 1", "Trapeze 1", "nom du groupe" })
 			Assert.Null(Objet(nom));
 		Clic("Cube");
 		Assert.NotNull(Objet("Cube 1"));
+
+		//un champ de taille vidé garde la derniere taille, et le panneau reste entier
+		Taper("type 1790 320 ");
+		Assert.True(Affiche("destroy all"));
+		Taper("type 1760 170 ");
+		Assert.True(Affiche("destroy all"));
+		Clic("Cube");
+		Assert.Equal(new Vector3(2, 3, 0.5f), Objet("Cube 2").transform.localScale);
 	}
 
 	[Fact]
@@ -145,6 +160,8 @@ public class EditeurTests : Moteur
 		Clic("Add/Replace a group");
 		Taper("type 130 350 groupe");
 		Clic("Save group");
+		//le remplacer : l'ancien objet du groupe s'en va
+		Clic("Save group");
 		Assert.Equal("groupe", Objet("Cube 1").transform.parent.name);
 		Clic("Deselect all");
 		Assert.False(Affiche("Add/Replace a group"));
@@ -158,6 +175,8 @@ public class EditeurTests : Moteur
 
 		Clic("↓ Groups ↓");
 		Clic("Delete group");
+		Assert.Null(Objet("groupe"));
+		Assert.Null(Objet("Cube 1").transform.parent);
 		Clic("Select a Group");
 		Assert.True(Affiche("No group saved"));
 	}
@@ -174,10 +193,15 @@ public class EditeurTests : Moteur
 	[Fact]
 	public void J11_le_menu_echap_sauve_charge_et_cree_une_zone()
 	{
-		Editeur("2", "2", "2", "Cube", "Sphere");
+		Editeur("2", "2", "2", "Cube", "Sphere", "Pyramid");
 		Taper("pick Cube 1", "type " + positionX + " 4", "click " + rouge);
 		Taper("pick Sphere 1", "click " + detruire);
 		Tenir(KeyCode.Escape, 1);
+		//sans monde choisi, pas de nouvelle zone
+		StringWriter console = new StringWriter();
+		System.Console.SetOut(console);
+		Clic("Create a new Zone");
+		Assert.DoesNotContain("Exception", console.ToString());
 		Clic("Save Zone");
 		string sauvegarde = File.ReadAllText(@"C:\Users\Public\Sauvegarde-World 1-Zone 1.txt");
 		Assert.StartsWith("4/3/-4/2/2/2/Cube/Cube 1/0/0/0/1/RGBA(1.000, 0.000, 0.000, 1.000);", sauvegarde);
@@ -194,6 +218,7 @@ public class EditeurTests : Moteur
 		Assert.Equal(new Vector3(4, 3, -4), Objet("Cube 1").transform.position);
 		Assert.Equal(new Vector3(2, 2, 2), Objet("Cube 1").transform.localScale);
 		Assert.Equal(Color.red, Objet("Cube 1").GetComponent<Renderer>().material.color);
+		Assert.Equal(270, Objet("Pyramide 1").transform.eulerAngles.x, 3);
 
 		//une nouvelle zone dans le monde choisi, vide
 		Tenir(KeyCode.Escape, 1);

@@ -83,6 +83,13 @@ namespace UnityEngine
 			}
 		}
 
+		//les enfants quittent l'objet et gardent leur place dans le monde
+		public void DetachChildren()
+		{
+			foreach (Transform enfant in children.ToArray())
+				enfant.parent = null;
+		}
+
 		//tourner autour des axes de l'objet
 		public void Rotate(Vector3 eulers)
 		{

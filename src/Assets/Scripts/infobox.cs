@@ -99,7 +99,7 @@ public class infobox : MonoBehaviour {
 				zonePanel = false;
 			}
 			m_Rect.Set(Screen.width/2-75,Screen.height/2-70,150,30);
-			if (GUI.Button(m_Rect, "Create a new Zone"))
+			if (GUI.Button(m_Rect, "Create a new Zone") && worldSelected.Value != null)
 			{
 				int num = 0;
 				foreach(string zone in worldSelected.Value)
@@ -212,12 +212,12 @@ public class infobox : MonoBehaviour {
 			GUI.Label(m_Rect," Taille de la zone :");
 
 			ancien_x = GameObject.Find("Sol").transform.localScale.x;
-			t_x = ancien_x.ToString();
+			if (!float.TryParse(t_x, out nouveau_x) || nouveau_x != ancien_x) t_x = ancien_x.ToString();
 			m_Rect.Set(260,25,20,20);
 			GUI.Label(m_Rect," X");
 			m_Rect.Set(280,25,50,20);
 			t_x = GUI.TextField(m_Rect, t_x);
-			nouveau_x = float.Parse(t_x);
+			if (!float.TryParse(t_x, out nouveau_x)) nouveau_x = ancien_x;
 			m_Rect.Set(335,25,20,20);
 			if (GUI.RepeatButton(m_Rect, "-"))
 				nouveau_x -= modUnit;
@@ -232,12 +232,12 @@ public class infobox : MonoBehaviour {
 			}
 			
 			ancien_z = GameObject.Find("Sol").transform.localScale.z;
-			t_z = ancien_z.ToString();
+			if (!float.TryParse(t_z, out nouveau_z) || nouveau_z != ancien_z) t_z = ancien_z.ToString();
 			m_Rect.Set(260,50,20,20);
 			GUI.Label(m_Rect," Z");
 			m_Rect.Set(280,50,50,20);
 			t_z = GUI.TextField(m_Rect, t_z);
-			nouveau_z = float.Parse(t_z);
+			if (!float.TryParse(t_z, out nouveau_z)) nouveau_z = ancien_z;
 			m_Rect.Set(335,50,20,20);
 			if (GUI.RepeatButton(m_Rect, "-"))
 				nouveau_z -= modUnit;
@@ -354,6 +354,10 @@ public class infobox : MonoBehaviour {
 							if (groupe.Key == nomGroup)
 							{
 								groupsList.Remove(groupe);
+								GameObject ancienGroupe = GameObject.Find( nomGroup );
+								ancienGroupe.transform.DetachChildren();
+								groups.Remove(ancienGroupe);
+								Destroy(ancienGroupe);
 								break;
 							}
 						}
@@ -383,8 +387,10 @@ public class infobox : MonoBehaviour {
 							if (groupe.Key == nomGroup)
 							{
 								groupsList.Remove(groupe);
-								GameObject theGroup1 = new GameObject( nomGroup );
+								GameObject theGroup1 = GameObject.Find( nomGroup );
+								theGroup1.transform.DetachChildren();
 								groups.Remove(theGroup1);
+								Destroy(theGroup1);
 								break;
 							}
 						}
@@ -438,17 +444,20 @@ public class infobox : MonoBehaviour {
 			GUI.Label(m_Rect," X");
 			m_Rect.Set(Screen.width-170,160,30,20);
 			default_3D_x = GUI.TextField(m_Rect, default_3D_x);
-			nouveau_3D_x = float.Parse(default_3D_x);
+			if (!float.TryParse(default_3D_x, out nouveau_3D_x)) nouveau_3D_x = ancien_3D_x;
+			ancien_3D_x = nouveau_3D_x;
 			m_Rect.Set(Screen.width-130,160,20,20);
 			GUI.Label(m_Rect," Y");
 			m_Rect.Set(Screen.width-110,160,30,20);
 			default_3D_y = GUI.TextField(m_Rect, default_3D_y);
-			nouveau_3D_y = float.Parse(default_3D_y);
+			if (!float.TryParse(default_3D_y, out nouveau_3D_y)) nouveau_3D_y = ancien_3D_y;
+			ancien_3D_y = nouveau_3D_y;
 			m_Rect.Set(Screen.width-70,160,20,20);
 			GUI.Label(m_Rect," Z");
 			m_Rect.Set(Screen.width-50,160,30,20);
 			default_3D_z = GUI.TextField(m_Rect, default_3D_z);
-			nouveau_3D_z = float.Parse(default_3D_z);
+			if (!float.TryParse(default_3D_z, out nouveau_3D_z)) nouveau_3D_z = ancien_3D_z;
+			ancien_3D_z = nouveau_3D_z;
 			
 			m_Rect.Set(Screen.width-190,190,220,20);
 			GUI.Label(m_Rect,"2D Objects");
@@ -476,12 +485,14 @@ public class infobox : MonoBehaviour {
 			GUI.Label(m_Rect," X");
 			m_Rect.Set(Screen.width-140,310,30,20);
 			default_2D_x = GUI.TextField(m_Rect, default_2D_x);
-			nouveau_2D_x = float.Parse(default_2D_x);
+			if (!float.TryParse(default_2D_x, out nouveau_2D_x)) nouveau_2D_x = ancien_2D_x;
+			ancien_2D_x = nouveau_2D_x;
 			m_Rect.Set(Screen.width-100,310,20,20);
 			GUI.Label(m_Rect," Y");
 			m_Rect.Set(Screen.width-80,310,30,20);
 			default_2D_y = GUI.TextField(m_Rect, default_2D_y);
-			nouveau_2D_y = float.Parse(default_2D_y);
+			if (!float.TryParse(default_2D_y, out nouveau_2D_y)) nouveau_2D_y = ancien_2D_y;
+			ancien_2D_y = nouveau_2D_y;
 			
 			m_Rect.Set(Screen.width-190,340,180,40);
 			if(GUI.Button(m_Rect,"destroy all"))
@@ -536,7 +547,7 @@ public class infobox : MonoBehaviour {
 									,new Vector3(nouveau_3D_x,nouveau_3D_y,nouveau_3D_z)
 									,"Pyramide "+compteurPyramid
 									,"Pyramide"
-									,new Quaternion(0,0,0,0),
+									,Quaternion.Euler(-90,0,0),
 									Color.white) );
 	}
 	void createRectangle()
@@ -615,6 +626,10 @@ public class infobox : MonoBehaviour {
 		foreach(unObjet ob in objectsList)
 		{
 			Destroy(GameObject.Find(ob.getName()));
+		}
+		foreach(GameObject groupe in groups)
+		{
+			Destroy(groupe);
 		}
 		objectsList = new List<unObjet>();
 		groupsList = new List<KeyValuePair<string, List<string>>>();

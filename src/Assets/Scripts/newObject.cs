@@ -29,8 +29,6 @@ public class unObjet : MonoBehaviour
 		
 		    nameObjet = name;
 		    myPyramide.name = (name);
-		
-		    myPyramide.transform.Rotate(-90, 0, 0);
 		}
 		
 		else
@@ -76,7 +74,7 @@ public class unObjet : MonoBehaviour
     public void setScale(Vector3 scale)
     {
         objectScale = scale;
-    	newObject.transform.localScale = scale;
+    	GameObject.Find(nameObjet).transform.localScale = scale;
     }
 	
     public Vector3 getPosObj()
