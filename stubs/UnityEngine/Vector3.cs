@@ -50,7 +50,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 
-		internal static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
+		public static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
 
 		public Quaternion(float x, float y, float z, float w)
 		{
@@ -132,6 +132,15 @@ namespace UnityEngine
 			if (longueur == 0)
 				return identity;
 			return new Quaternion(x / longueur, y / longueur, z / longueur, w / longueur);
+		}
+	}
+
+	public static class Mathf
+	{
+		//égaux a un millionieme pres de la plus grande valeur (ou de 1 pres de zero) : le bruit des calculs en float
+		public static bool Approximately(float a, float b)
+		{
+			return Math.Abs(a - b) <= 1e-6f * Math.Max(1, Math.Max(Math.Abs(a), Math.Abs(b)));
 		}
 	}
 

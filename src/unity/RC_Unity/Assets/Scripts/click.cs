@@ -9,6 +9,8 @@ public class click : MonoBehaviour
 	private string t_x = string.Empty;
 	private string t_y = string.Empty;
 	private string t_z = string.Empty;
+	private string t_r_x = string.Empty, t_r_y = string.Empty, t_r_z = string.Empty;
+	private string t_d_x = string.Empty, t_d_y = string.Empty, t_d_z = string.Empty;
 
 	private Rect m_Rect;
 	public bool display = false;
@@ -16,15 +18,15 @@ public class click : MonoBehaviour
 	private float nouveau_x, nouveau_y, nouveau_z;
 	private float ancien_x, ancien_y, ancien_z;
 	private float modUnit = 0.125F;
-	private float rotUnit = 0.05F;
+	private float rotUnit = 5F;
 	private float toTop = Screen.height - 600;
 
 	private Vector3 temp_x = new Vector3 (0, 0, 0);
 	private Vector3 temp_y = new Vector3 (0, 0, 0);
 	private Vector3 temp_z = new Vector3 (0, 0, 0);
-	private Quaternion temp_r_x = new Quaternion(0F, 0F, 0F, 0F);
-	private Quaternion temp_r_y = new Quaternion(0F, 0F, 0F, 0F);
-	private Quaternion temp_r_z = new Quaternion(0F, 0F, 0F, 0F);
+	private Vector3 temp_r_x = new Vector3(0F, 0F, 0F);
+	private Vector3 temp_r_y = new Vector3(0F, 0F, 0F);
+	private Vector3 temp_r_z = new Vector3(0F, 0F, 0F);
 
 	private Texture2D textureColorRed;
 	private Texture2D textureColorGreen;
@@ -71,7 +73,7 @@ public class click : MonoBehaviour
 		GUI.Label(m_Rect, "Position de l'objet");
 		
 		ancien_x = transform.position.x;
-		t_x = ancien_x.ToString();
+		if (!float.TryParse(t_x, out nouveau_x) || nouveau_x != ancien_x) t_x = ancien_x.ToString();
 		m_Rect.Set(10, toTop + 62.5F, 20, 20);
 		GUI.Label(m_Rect, " X");
 		m_Rect.Set(30, toTop + 62.5F, 50, 20);
@@ -97,7 +99,7 @@ public class click : MonoBehaviour
 		}
 		
 		ancien_y = transform.position.y;
-		t_y = ancien_y.ToString();
+		if (!float.TryParse(t_y, out nouveau_y) || nouveau_y != ancien_y) t_y = ancien_y.ToString();
 		m_Rect.Set(10, toTop + 87.5F, 20, 20);
 		GUI.Label(m_Rect, " Y");
 		m_Rect.Set(30, toTop + 87.5F, 50, 20);
@@ -126,7 +128,7 @@ public class click : MonoBehaviour
 		}
 		
 		ancien_z = transform.position.z;
-		t_z = ancien_z.ToString();
+		if (!float.TryParse(t_z, out nouveau_z) || nouveau_z != ancien_z) t_z = ancien_z.ToString();
 		m_Rect.Set(10, toTop + 112.5F, 20, 20);
 		GUI.Label(m_Rect, " Z");
 		m_Rect.Set(30, toTop + 112.5F, 50, 20);
@@ -166,13 +168,13 @@ public class click : MonoBehaviour
 			m_Rect.Set(10, toTop + 140F, 400, 20);
 			GUI.Label(m_Rect, "Rotation de l'objet");
 
-			ancien_x = transform.rotation.x;
-			t_x = ancien_x.ToString();
+			ancien_x = transform.eulerAngles.x;
+			if (!float.TryParse(t_r_x, out nouveau_x) || !Mathf.Approximately(nouveau_x, ancien_x)) t_r_x = ancien_x.ToString();
 			m_Rect.Set(10, toTop + 165F, 20, 20);
 			GUI.Label(m_Rect, " X");
 			m_Rect.Set(30, toTop + 165F, 50, 20);
-			t_x = GUI.TextField(m_Rect, t_x);
-			if (!float.TryParse(t_x, out nouveau_x)) nouveau_x = ancien_x;
+			t_r_x = GUI.TextField(m_Rect, t_r_x);
+			if (!float.TryParse(t_r_x, out nouveau_x)) nouveau_x = ancien_x;
 			
 			m_Rect.Set(85, toTop + 165F, 20, 20);
 			if (GUI.RepeatButton(m_Rect, "-"))
@@ -186,20 +188,20 @@ public class click : MonoBehaviour
 				nouveau_x += rotUnit;
 			}
 
-			if (ancien_x != nouveau_x)
+			if (!Mathf.Approximately(ancien_x, nouveau_x))
 			{
 				ancien_x = nouveau_x;
-				temp_r_x.Set(ancien_x, transform.rotation.y, transform.rotation.z, transform.rotation.w);
-				transform.rotation = temp_r_x;
+				temp_r_x.Set(ancien_x, transform.eulerAngles.y, transform.eulerAngles.z);
+				transform.eulerAngles = temp_r_x;
 			}
 			
-			ancien_y = transform.rotation.y;
-			t_y = ancien_y.ToString();
+			ancien_y = transform.eulerAngles.y;
+			if (!float.TryParse(t_r_y, out nouveau_y) || !Mathf.Approximately(nouveau_y, ancien_y)) t_r_y = ancien_y.ToString();
 			m_Rect.Set(10, toTop + 190F, 20, 20);
 			GUI.Label(m_Rect, " Y");
 			m_Rect.Set(30, toTop + 190F, 50, 20);
-			t_y = GUI.TextField(m_Rect, t_y);
-			if (!float.TryParse(t_y, out nouveau_y)) nouveau_y = ancien_y;
+			t_r_y = GUI.TextField(m_Rect, t_r_y);
+			if (!float.TryParse(t_r_y, out nouveau_y)) nouveau_y = ancien_y;
 			
 			m_Rect.Set(85, toTop + 190F, 20, 20);
 			if (GUI.RepeatButton(m_Rect, "-"))
@@ -213,20 +215,20 @@ public class click : MonoBehaviour
 				nouveau_y += rotUnit;
 			}
 
-			if (ancien_y != nouveau_y)
+			if (!Mathf.Approximately(ancien_y, nouveau_y))
 			{
 				ancien_y = nouveau_y;
-				temp_r_y.Set(transform.rotation.x, ancien_y, transform.rotation.z, transform.rotation.w);
-				transform.rotation = temp_r_y;
+				temp_r_y.Set(transform.eulerAngles.x, ancien_y, transform.eulerAngles.z);
+				transform.eulerAngles = temp_r_y;
 			}
 			
-			ancien_z = transform.rotation.z;
-			t_z = ancien_z.ToString();
+			ancien_z = transform.eulerAngles.z;
+			if (!float.TryParse(t_r_z, out nouveau_z) || !Mathf.Approximately(nouveau_z, ancien_z)) t_r_z = ancien_z.ToString();
 			m_Rect.Set(10, toTop + 215F, 20, 20);
 			GUI.Label(m_Rect, " Z");
 			m_Rect.Set(30, toTop + 215F, 50, 20);
-			t_z = GUI.TextField(m_Rect, t_z);
-			if (!float.TryParse(t_z, out nouveau_z)) nouveau_z = ancien_z;
+			t_r_z = GUI.TextField(m_Rect, t_r_z);
+			if (!float.TryParse(t_r_z, out nouveau_z)) nouveau_z = ancien_z;
 			
 			m_Rect.Set(85, toTop + 215F, 20, 20);
 			if (GUI.RepeatButton(m_Rect, "-"))
@@ -240,11 +242,11 @@ public class click : MonoBehaviour
 				nouveau_z += rotUnit;
 			}
 			
-			if (ancien_z != nouveau_z)
+			if (!Mathf.Approximately(ancien_z, nouveau_z))
 			{
 				ancien_z = nouveau_z;
-				temp_r_z.Set(transform.rotation.x, transform.rotation.y, ancien_z, transform.rotation.w);
-				transform.rotation = temp_r_z;
+				temp_r_z.Set(transform.eulerAngles.x, transform.eulerAngles.y, ancien_z);
+				transform.eulerAngles = temp_r_z;
 			}
 
 			m_Rect.Set(140, toTop + 165F, 70, 20);
@@ -292,7 +294,7 @@ public class click : MonoBehaviour
 			m_Rect.Set(150, toTop + 240F, 50, 20);
 			if (GUI.Button(m_Rect, "Reset"))
 			{
-				transform.rotation = new Quaternion(0F, 0F, 0F, 0F);
+				transform.rotation = Quaternion.identity;
 				if (GetComponent<rotation>() != null)
 				{
 					GetComponent<rotation> ().resetRot();
@@ -306,12 +308,12 @@ public class click : MonoBehaviour
 			GUI.Label(m_Rect, "Dimensions de l'objet");
 
 			ancien_x = transform.localScale.x;
-			t_x = ancien_x.ToString();
+			if (!float.TryParse(t_d_x, out nouveau_x) || nouveau_x != ancien_x) t_d_x = ancien_x.ToString();
 			m_Rect.Set(10, toTop + 292.5F, 20, 20);
 			GUI.Label(m_Rect, " X");
 			m_Rect.Set(30, toTop + 292.5F, 50, 20);
-			t_x = GUI.TextField(m_Rect, t_x);
-			if (!float.TryParse(t_x, out nouveau_x)) nouveau_x = ancien_x;
+			t_d_x = GUI.TextField(m_Rect, t_d_x);
+			if (!float.TryParse(t_d_x, out nouveau_x)) nouveau_x = ancien_x;
 			if (nouveau_x < 0)
 			{
 				nouveau_x = System.Math.Abs(nouveau_x);
@@ -336,12 +338,12 @@ public class click : MonoBehaviour
 			}
 			
 			ancien_y = transform.localScale.y;
-			t_y = ancien_y.ToString();
+			if (!float.TryParse(t_d_y, out nouveau_y) || nouveau_y != ancien_y) t_d_y = ancien_y.ToString();
 			m_Rect.Set(10, toTop + 317.5F, 20, 20);
 			GUI.Label(m_Rect, " Y");
 			m_Rect.Set(30, toTop + 317.5F, 50, 20);
-			t_y = GUI.TextField(m_Rect, t_y);
-			if (!float.TryParse(t_y, out nouveau_y)) nouveau_y = ancien_y;
+			t_d_y = GUI.TextField(m_Rect, t_d_y);
+			if (!float.TryParse(t_d_y, out nouveau_y)) nouveau_y = ancien_y;
 			if (nouveau_y < 0)
 			{
 				nouveau_y = System.Math.Abs(nouveau_y);
@@ -373,12 +375,12 @@ public class click : MonoBehaviour
 			}
 			
 			ancien_z = transform.localScale.z;
-			t_z = ancien_z.ToString();
+			if (!float.TryParse(t_d_z, out nouveau_z) || nouveau_z != ancien_z) t_d_z = ancien_z.ToString();
 			m_Rect.Set(10, toTop + 342.5F, 20, 20);
 			GUI.Label(m_Rect, " Z");
 			m_Rect.Set(30, toTop + 342.5F, 50, 20);
-			t_z = GUI.TextField(m_Rect, t_z);
-			if (!float.TryParse(t_z, out nouveau_z)) nouveau_z = ancien_z;
+			t_d_z = GUI.TextField(m_Rect, t_d_z);
+			if (!float.TryParse(t_d_z, out nouveau_z)) nouveau_z = ancien_z;
 			if (nouveau_z < 0)
 			{
 				nouveau_z = System.Math.Abs(nouveau_z);
