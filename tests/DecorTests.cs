@@ -2,11 +2,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-//J6, J12 et J13 : les scripts posés sur un objet, comme dans une scene
+//les scripts posés sur un objet, comme dans une scene
 public class DecorTests : Moteur
 {
 	[Fact]
-	public void J6_la_camera_vole_avec_les_touches()
+	public void la_camera_vole_avec_les_touches()
 	{
 		GameObject camera = new GameObject("Camera");
 		camera.transform.position = new Vector3(0, 3, -10);
@@ -43,7 +43,7 @@ public class DecorTests : Moteur
 	}
 
 	[Fact]
-	public void J12_le_decor_tourne_et_l_helico_s_envole()
+	public void le_decor_tourne_et_l_helico_s_envole()
 	{
 		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		cube.AddComponent<Rotatator>();
@@ -81,7 +81,7 @@ public class DecorTests : Moteur
 	}
 
 	[Fact]
-	public void J13_le_joueur_ecrit_ses_touches_et_suit_les_axes()
+	public void le_joueur_ecrit_ses_touches_et_suit_les_axes()
 	{
 		GameObject joueur = GameObject.CreatePrimitive(PrimitiveType.Sphere);
 		joueur.AddComponent<Rigidbody>();

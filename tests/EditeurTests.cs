@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-//J5, J7 a J11 : l'éditeur, la scene 1 posée par l'exemple, avec des clics, du texte tapé et des objets pointés
+//l'éditeur, la scene 1 posée par l'exemple, avec des clics, du texte tapé et des objets pointés
 public class EditeurTests : Moteur
 {
 	//le panneau d'un objet commence a y = 480 : les champs et boutons de sa position, rotation et dimensions
@@ -25,7 +25,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J5_le_hud_montre_la_zone_et_la_camera()
+	public void le_hud_montre_la_zone_et_la_camera()
 	{
 		Scene(1);
 		Assert.True(Affiche("Current Zone : World 1-Zone 1"));
@@ -35,7 +35,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J7_creer_les_huit_formes_puis_tout_detruire()
+	public void creer_les_huit_formes_puis_tout_detruire()
 	{
 		Editeur("2", "3", "0.5", "Cube", "Sphere", "Cylindre", "Pyramid", "Cube");
 		Taper("type 1790 320 4", "type 1850 320 5");
@@ -79,7 +79,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J8_editer_un_objet_depuis_son_panneau()
+	public void editer_un_objet_depuis_son_panneau()
 	{
 		Editeur("1", "1", "1", "Cube", "Sphere");
 		Taper("pick Cube 1");
@@ -98,7 +98,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J8_les_bornes_de_la_position_et_des_dimensions()
+	public void les_bornes_de_la_position_et_des_dimensions()
 	{
 		Editeur("1", "2", "1", "Cube");
 		Taper("pick Cube 1");
@@ -121,7 +121,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J8_la_rotation_tourne_jusqu_au_reset_et_l_appui_colore()
+	public void la_rotation_tourne_jusqu_au_reset_et_l_appui_colore()
 	{
 		Editeur("1", "1", "1", "Cube");
 		Taper("pick Cube 1");
@@ -149,7 +149,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J9_un_groupe_se_fait_se_choisit_se_deplace_et_se_supprime()
+	public void un_groupe_se_fait_se_choisit_se_deplace_et_se_supprime()
 	{
 		Editeur("1", "1", "1", "Cube", "Sphere");
 		Host.Key(KeyCode.LeftControl, true);
@@ -182,7 +182,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J10_la_zone_change_la_taille_du_sol()
+	public void la_zone_change_la_taille_du_sol()
 	{
 		Scene(1);
 		Clic("→\nZ\nO\nN\nE\n→");
@@ -191,7 +191,7 @@ public class EditeurTests : Moteur
 	}
 
 	[Fact]
-	public void J11_le_menu_echap_sauve_charge_et_cree_une_zone()
+	public void le_menu_echap_sauve_charge_et_cree_une_zone()
 	{
 		Editeur("2", "2", "2", "Cube", "Sphere", "Pyramid");
 		Taper("pick Cube 1", "type " + positionX + " 4", "click " + rouge);

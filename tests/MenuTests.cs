@@ -2,14 +2,14 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-//J1 a J4 : le menu principal, la scene 0 posée par l'exemple
+//le menu principal, la scene 0 posée par l'exemple
 public class MenuTests : Moteur
 {
 	private const string mondes = @"C:\Users\Public\worlds.txt";
 	private const string zoneAUtiliser = @"C:\Users\Public\zonetouse.txt";
 
 	[Fact]
-	public void J1_le_menu_montre_ses_trois_boutons()
+	public void le_menu_montre_ses_trois_boutons()
 	{
 		Scene(0);
 		Assert.True(Affiche("Enter New World"));
@@ -19,7 +19,7 @@ public class MenuTests : Moteur
 	}
 
 	[Fact]
-	public void J2_un_nouveau_monde_s_ajoute_aux_mondes_et_ouvre_sa_zone()
+	public void un_nouveau_monde_s_ajoute_aux_mondes_et_ouvre_sa_zone()
 	{
 		File.WriteAllText(mondes, "World 1(Zone 1/Zone 2;");
 		Scene(0);
@@ -31,7 +31,7 @@ public class MenuTests : Moteur
 	}
 
 	[Fact]
-	public void J3_charger_la_zone_d_un_monde_avec_ses_objets()
+	public void charger_la_zone_d_un_monde_avec_ses_objets()
 	{
 		File.WriteAllText(mondes, "World 1(Zone 1/Zone 2;World 2(Zone 1;");
 		File.WriteAllText(@"C:\Users\Public\Sauvegarde-World 1-Zone 2.txt", "2/0.5/3/1/2.5/1/Cube/Cube 1/0/0/0/1/RGBA(1.000, 0.000, 0.000, 1.000);");
@@ -57,7 +57,7 @@ public class MenuTests : Moteur
 	}
 
 	[Fact]
-	public void J3_sans_fichier_des_mondes_le_monde_1_et_sa_zone_1()
+	public void sans_fichier_des_mondes_le_monde_1_et_sa_zone_1()
 	{
 		Scene(0);
 		Clic("Load World");
@@ -69,7 +69,7 @@ public class MenuTests : Moteur
 	}
 
 	[Fact]
-	public void J4_quitter_arrete_le_programme()
+	public void quitter_arrete_le_programme()
 	{
 		Scene(0);
 		Assert.False(Host.quit);
