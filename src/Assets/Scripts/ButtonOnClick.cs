@@ -92,11 +92,11 @@ public class ButtonOnClick : MonoBehaviour {
 				if (zonePanel){
 					int nbZone=0;
 					//toutes les zones du monde selectionné au départ
-					KeyValuePair<string,List<string>> worldST = worldList[worldList.IndexOf(worldSelected)];
+					KeyValuePair<string,List<string>> mondeTrouve = worldList[worldList.IndexOf(worldSelected)];
 
 					//pour compter le nbre de zones dans le monde associé
-					foreach(string ss in worldST.Value){
-						Debug.Log("zone chargée : "+worldST.Key+"  ob : "+ss);
+					foreach(string ss in mondeTrouve.Value){
+						Debug.Log("zone chargée : "+mondeTrouve.Key+"  ob : "+ss);
 						nbZone++;
 					}
 					
@@ -114,7 +114,7 @@ public class ButtonOnClick : MonoBehaviour {
 						GUI.Box (m_Rect, string.Empty);
 						//liste des zones disponibles 
 						int nbAccesGenere = 0;
-						foreach (string zone in worldST.Value) {
+						foreach (string zone in mondeTrouve.Value) {
 							nbAccesGenere++;
 							//20px espace entre chaque bouton (Screen.height/2+10+nbAccesGenere*40 - count*20 )
 							m_Rect.Set (Screen.width / 2 - 410, Screen.height / 2 + 10 + nbAccesGenere * 40 - nbZone*20, 130, 30);

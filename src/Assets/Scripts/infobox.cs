@@ -127,7 +127,7 @@ public class infobox : MonoBehaviour {
 			if (worldPanel)
 			{
 				int num = 0;
-				foreach(KeyValuePair<string, List<string>> zone in worldList)
+				foreach(KeyValuePair<string, List<string>> monde in worldList)
 				{
 					num++;
 				}
@@ -142,13 +142,13 @@ public class infobox : MonoBehaviour {
 					m_Rect.Set(Screen.width/2+110,Screen.height/2+25-((num-1)*20),150,num*40);
 					GUI.Box(m_Rect,string.Empty);
 					int compteur = 0;
-					foreach(KeyValuePair<string, List<string>> zone in worldList)
+					foreach(KeyValuePair<string, List<string>> monde in worldList)
 					{
 						compteur++;
 						m_Rect.Set(Screen.width/2+120,Screen.height/2+10+compteur*40-(num*20),130,30);
-						if(GUI.Button(m_Rect, zone.Key ))
+						if(GUI.Button(m_Rect, monde.Key ))
 						{
-							worldSelected = zone;
+							worldSelected = monde;
 							zonePanel = false;
 							zonePanel = !zonePanel;
 						}
@@ -156,14 +156,14 @@ public class infobox : MonoBehaviour {
 				}
 				if (zonePanel)
 				{
-					int num2 = 0;
-					KeyValuePair<string, List<string>> zoneTrouvee = worldList[worldList.IndexOf(worldSelected)];
-					foreach (string ob in zoneTrouvee.Value)
+					int nbZone = 0;
+					KeyValuePair<string, List<string>> mondeTrouve = worldList[worldList.IndexOf(worldSelected)];
+					foreach (string ob in mondeTrouve.Value)
 					{
-						Debug.Log("zone chargée : "+zoneTrouvee.Key+"  ob : "+ob );
-						num2++;
+						Debug.Log("zone chargée : "+mondeTrouve.Key+"  ob : "+ob );
+						nbZone++;
 					}
-					if ( num2 == 0 )
+					if ( nbZone == 0 )
 					{
 						m_Rect.Set(Screen.width/2+270,Screen.height/2+0,150,60);
 						GUI.Box(m_Rect,string.Empty);
@@ -171,13 +171,13 @@ public class infobox : MonoBehaviour {
 						GUI.Label(m_Rect,"No zone saved");
 					}
 					else{
-						m_Rect.Set(Screen.width/2+270,Screen.height/2+25-((num2-1)*20),150,num2*40);
+						m_Rect.Set(Screen.width/2+270,Screen.height/2+25-((nbZone-1)*20),150,nbZone*40);
 						GUI.Box(m_Rect,string.Empty);
 						int compteur = 0;
-						foreach (string zone in zoneTrouvee.Value)
+						foreach (string zone in mondeTrouve.Value)
 						{
 							compteur++;
-							m_Rect.Set(Screen.width/2+280,Screen.height/2+10+compteur*40-(num2*20),130,30);
+							m_Rect.Set(Screen.width/2+280,Screen.height/2+10+compteur*40-(nbZone*20),130,30);
 							if(GUI.Button(m_Rect, zone ))
 							{
 								nomZone = worldSelected.Key+"-"+zone;
@@ -273,7 +273,7 @@ public class infobox : MonoBehaviour {
 			GUI.Box(m_Rect,string.Empty);
 			int cpt = 0;
 			
-			string tag = string.Empty;
+			string noms = string.Empty;
 			m_Rect.Set(5,145,210,30);
 			if(GUI.Button(m_Rect,"Select a Group"))
 			{
@@ -282,7 +282,7 @@ public class infobox : MonoBehaviour {
 			if(displayLists)
 			{
 				int num = 0;
-				foreach (KeyValuePair<string, List<string>> ob2 in groupsList)
+				foreach (KeyValuePair<string, List<string>> groupe in groupsList)
 				{
 					num++;
 				}
@@ -298,16 +298,16 @@ public class infobox : MonoBehaviour {
 					m_Rect.Set(225,140,220,num*40);
 					GUI.Box(m_Rect,string.Empty);
 					num = 0;
-					foreach (KeyValuePair<string, List<string>> ob2 in groupsList)
+					foreach (KeyValuePair<string, List<string>> groupe in groupsList)
 					{
 						num++;
 						m_Rect.Set(230,145+(num-1)*40,210,30);
-						if(GUI.Button(m_Rect, ob2.Key))
+						if(GUI.Button(m_Rect, groupe.Key))
 						{
-							GameObject.Find(ob2.Key).GetComponent<click>().display = true;
+							GameObject.Find(groupe.Key).GetComponent<click>().display = true;
 							displayGroups = false;
 							selected.Clear();
-							foreach(string ob in ob2.Value)
+							foreach(string ob in groupe.Value)
 							{
 								selected.Add(ob);
 							}
@@ -319,13 +319,13 @@ public class infobox : MonoBehaviour {
 			foreach(string ob in selected)
 			{
 				cpt++;
-				tag = ob+"\n"+tag;
+				noms = ob+"\n"+noms;
 			}
 			
 			if (cpt != 0)
 			{
 				m_Rect.Set(0,190,220,95);
-				GUI.Label(m_Rect,"Object(s) Selected ("+cpt+") :\n"+tag);
+				GUI.Label(m_Rect,"Object(s) Selected ("+cpt+") :\n"+noms);
 				if (cpt > 5)
 				{
 					m_Rect.Set(0,280,220,20);
@@ -387,10 +387,10 @@ public class infobox : MonoBehaviour {
 							if (groupe.Key == nomGroup)
 							{
 								groupsList.Remove(groupe);
-								GameObject theGroup1 = GameObject.Find( nomGroup );
-								theGroup1.transform.DetachChildren();
-								groups.Remove(theGroup1);
-								Destroy(theGroup1);
+								GameObject ancienGroupe = GameObject.Find( nomGroup );
+								ancienGroupe.transform.DetachChildren();
+								groups.Remove(ancienGroupe);
+								Destroy(ancienGroupe);
 								break;
 							}
 						}
