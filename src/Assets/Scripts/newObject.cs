@@ -28,7 +28,7 @@ public class unObjet : MonoBehaviour
 		    myPyramide.GetComponent<Renderer>().material.color = color;
 		
 		    nameObjet = name;
-		    myPyramide.name = (name);
+		    myPyramide.name = name;
 		}
 		
 		else
@@ -45,12 +45,12 @@ public class unObjet : MonoBehaviour
 		    newObject.AddComponent(typeof(click));
 		    newObject.AddComponent<BoxCollider>();
 			
-		    GameObject objet2 = (GameObject)Instantiate(newObject, posObject, rot);
-		    objet2.GetComponent<Renderer>().material.color = color;
+		    GameObject monObjet = (GameObject)Instantiate(newObject, posObject, rot);
+		    monObjet.GetComponent<Renderer>().material.color = color;
 		
 		    nameObjet = name;
 		
-		    objet2.name = (name);
+		    monObjet.name = name;
 		
 		    Destroy(newObject);     
 		}

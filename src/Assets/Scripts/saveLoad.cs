@@ -45,12 +45,12 @@ public class WriteTextFile{
 		
 		foreach(unObjet s in monListe){
 			//récupérer l'objet pour récupérer volontier ses infos
-			GameObject ficher = GameObject.Find(s.getName());
+			GameObject objet = GameObject.Find(s.getName());
 
 			//récupérer les valeurs de pos et scale en utilisant le transform
-			fileToStrings += ficher.transform.position.x+"/"+ficher.transform.position.y+"/"+ficher.transform.position.z+"/"+
-				ficher.transform.localScale.x+"/"+ficher.transform.localScale.y+"/"+ficher.transform.localScale.z+"/"+s.getSonType()+"/"+s.getName()+"/"
-					+ficher.transform.rotation.x+"/"+ficher.transform.rotation.y+"/"+ficher.transform.rotation.z+"/"+ficher.transform.rotation.w+"/"+ficher.GetComponent<Renderer>().material.color+";";
+			fileToStrings += objet.transform.position.x+"/"+objet.transform.position.y+"/"+objet.transform.position.z+"/"+
+				objet.transform.localScale.x+"/"+objet.transform.localScale.y+"/"+objet.transform.localScale.z+"/"+s.getSonType()+"/"+s.getName()+"/"
+					+objet.transform.rotation.x+"/"+objet.transform.rotation.y+"/"+objet.transform.rotation.z+"/"+objet.transform.rotation.w+"/"+objet.GetComponent<Renderer>().material.color+";";
 		}
 
 

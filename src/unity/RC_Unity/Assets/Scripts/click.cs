@@ -332,9 +332,9 @@ public class click : MonoBehaviour
 			}
 			if (ancien_x != nouveau_x)
 			{
-				Vector3 temp1 = transform.localScale;
-				temp1.x = nouveau_x;
-				transform.localScale = temp1;
+				Vector3 dimensions = transform.localScale;
+				dimensions.x = nouveau_x;
+				transform.localScale = dimensions;
 			}
 			
 			ancien_y = transform.localScale.y;
@@ -362,14 +362,14 @@ public class click : MonoBehaviour
 			}
 			if (ancien_y != nouveau_y)
 			{
-				Vector3 temp2 = transform.localScale;
-				temp2.y = nouveau_y;
+				Vector3 dimensions = transform.localScale;
+				dimensions.y = nouveau_y;
 
 				if (transform.position.y - (nouveau_y / 2) >= 0)
 				{
 					if ((transform.position.y - modUnit + (nouveau_y / 2)) <= 130)
 					{
-						transform.localScale = temp2;
+						transform.localScale = dimensions;
 					}
 				}
 			}
@@ -400,9 +400,9 @@ public class click : MonoBehaviour
 
 			if (ancien_z != nouveau_z)
 			{
-				Vector3 temp3 = transform.localScale;
-				temp3.z = nouveau_z;
-				transform.localScale = temp3;
+				Vector3 dimensions = transform.localScale;
+				dimensions.z = nouveau_z;
+				transform.localScale = dimensions;
 			}
 
 			m_Rect.Set(150, toTop + 317.5F, 50, 20);
