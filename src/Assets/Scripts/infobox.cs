@@ -354,10 +354,7 @@ public class infobox : MonoBehaviour {
 							if (groupe.Key == nomGroup)
 							{
 								groupsList.Remove(groupe);
-								GameObject ancienGroupe = GameObject.Find( nomGroup );
-								ancienGroupe.transform.DetachChildren();
-								groups.Remove(ancienGroupe);
-								Destroy(ancienGroupe);
+								destroyGroup(nomGroup);
 								break;
 							}
 						}
@@ -387,10 +384,7 @@ public class infobox : MonoBehaviour {
 							if (groupe.Key == nomGroup)
 							{
 								groupsList.Remove(groupe);
-								GameObject ancienGroupe = GameObject.Find( nomGroup );
-								ancienGroupe.transform.DetachChildren();
-								groups.Remove(ancienGroupe);
-								Destroy(ancienGroupe);
+								destroyGroup(nomGroup);
 								break;
 							}
 						}
@@ -619,6 +613,15 @@ public class infobox : MonoBehaviour {
 		{
 			obLists.Value.Remove(name);
 		}
+	}
+	
+	//l'objet du groupe s'en va, ses membres restent a leur place
+	private void destroyGroup(string name)
+	{
+		GameObject ancienGroupe = GameObject.Find(name);
+		ancienGroupe.transform.DetachChildren();
+		groups.Remove(ancienGroupe);
+		Destroy(ancienGroupe);
 	}
 	
 	public void destroyAll()
