@@ -188,6 +188,10 @@ public class EditeurTests : Moteur
 		Clic("→\nZ\nO\nN\nE\n→");
 		Taper("type 300 35 80", "click 345 35", "hold 370 60 3");
 		Assert.Equal(new Vector3(79, 1, 53), Objet("Sol").transform.localScale);
+		//un champ vidé garde la taille, et le panneau reste entier
+		Taper("type 300 35 ");
+		Assert.True(Affiche(" Z"));
+		Assert.Equal(79, Objet("Sol").transform.localScale.x);
 	}
 
 	[Fact]

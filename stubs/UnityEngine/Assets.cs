@@ -52,14 +52,14 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		//l'asset Assets/Resources/<path>.* copié a coté du programme : un objet hors de la scene, avec un Renderer ; sinon null
+		//l'asset Assets/Resources/<path>.* copié a coté du programme : un objet hors de la scene, avec un MeshRenderer ; sinon null
 		public static Object Load(string path)
 		{
 			string dossier = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources");
 			if (!Directory.Exists(dossier) || Directory.GetFiles(dossier, path + ".*").Length == 0)
 				return null;
 			GameObject asset = new GameObject(path, false);
-			asset.AddComponent<Renderer>();
+			asset.AddComponent<MeshRenderer>();
 			return asset;
 		}
 	}

@@ -30,9 +30,14 @@ namespace UnityEngine
 		internal bool started;
 	}
 
-	public class Renderer : Component
+	//abstrait : on pose un MeshRenderer
+	public abstract class Renderer : Component
 	{
 		public Material material = new Material(Shader.Find("Standard"));
+	}
+
+	public class MeshRenderer : Renderer
+	{
 	}
 
 	public class BoxCollider : Component

@@ -39,7 +39,7 @@ namespace UnityEngine
 		public static GameObject CreatePrimitive(PrimitiveType type)
 		{
 			GameObject primitive = new GameObject(type.ToString());
-			primitive.AddComponent<Renderer>();
+			primitive.AddComponent<MeshRenderer>();
 			return primitive;
 		}
 

@@ -360,7 +360,7 @@ public class infobox : MonoBehaviour {
 						}
 						groupsList.Add( new KeyValuePair<string, List<string>>(nomGroup,new List<string>(selected)));
 						GameObject theGroup = new GameObject( nomGroup );
-						theGroup.AddComponent<Renderer>();
+						theGroup.AddComponent<MeshRenderer>();
 						theGroup.AddComponent(typeof(click));
 						theGroup.GetComponent<click>().isGroup = true;
 						theGroup.transform.position = new Vector3(1,1,1);
