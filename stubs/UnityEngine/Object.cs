@@ -29,7 +29,7 @@ namespace UnityEngine
 			return copie;
 		}
 
-		//retire l'objet et ses enfants de la scene ; null ne fait rien
+		//retire l'objet et ses enfants de la scene ; null ne fait rien, un materiau n'a rien a liberer sans rendu
 		public static void Destroy(Object obj)
 		{
 			if (obj is GameObject objet)

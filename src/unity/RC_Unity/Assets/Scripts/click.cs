@@ -577,6 +577,7 @@ public class click : MonoBehaviour
 	{
 		Material newMat = new Material(Shader.Find("Standard"));
 		newMat.color = color;
+		Destroy(GetComponent<Renderer>().material);
 		GetComponent<Renderer>().material = newMat;
 	}
 
@@ -611,6 +612,7 @@ public class click : MonoBehaviour
 	{
 		Material newMat = new Material(Shader.Find("Standard"));
 		newMat.color = getColor ();
+		Destroy(GetComponent<Renderer>().material);
 		GetComponent<Renderer>().material = newMat;
 	}
 
